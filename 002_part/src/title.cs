@@ -1,0 +1,45 @@
+[System.Serializable]
+public class title : UnityEngine.MonoBehaviour {
+    public UnityEngine.UI.Image panel;
+    public UnityEngine.GameObject loadgame;
+    public UnityEngine.AudioSource audi;
+    public UnityEngine.AudioClip SE;
+    public title() {
+    }
+    public virtual void Start() {
+        // The key is "flag" plus 30. titlemessage sets it when the intro ends, so loading is
+        // offered only after a game has started.
+        if (UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("flag", (object)30)) != 0) loadgame.SetActive(true);
+    }
+    public virtual void Update() {
+        bool yes = true;
+        // Alpha rises by one per second. A full fade takes longer than the 0.8 s before the scene
+        // loads.
+        if (((UnityEngine.Behaviour)panel).enabled == yes) {
+            float alpha = ((UnityEngine.UI.Graphic)panel).color.a + UnityEngine.Time.deltaTime;
+            UnityEngine.Color color = ((UnityEngine.UI.Graphic)panel).color;
+            color.a = alpha;
+            ((UnityEngine.UI.Graphic)panel).color = color;
+        }
+    }
+    public virtual void NewGameClick() {
+        ((UnityEngine.Behaviour)panel).enabled = true;
+        audi.PlayOneShot(SE);
+        Invoke("NewGame", 0.8f);
+    }
+    public virtual void NewGame() {
+        // Clears every saved pref, including the flag that shows the load option.
+        UnityEngine.PlayerPrefs.DeleteAll();
+        UnityEngine.Application.LoadLevel("Newgame");
+    }
+    public virtual void LoadGameClick() {
+        ((UnityEngine.Behaviour)panel).enabled = true;
+        audi.PlayOneShot(SE);
+        Invoke("LoadGame", 0.8f);
+    }
+    public virtual void LoadGame() {
+        UnityEngine.Application.LoadLevel("Heya");
+    }
+    public virtual void Main() {
+    }
+}

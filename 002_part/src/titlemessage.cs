@@ -1,0 +1,37 @@
+[System.Serializable]
+public class titlemessage : UnityEngine.MonoBehaviour {
+    public UnityEngine.UI.Text messa;
+    private float timer;
+    public int i;
+    public UnityEngine.AudioSource audi;
+    public UnityEngine.AudioClip SE;
+    public titlemessage() {
+    }
+    public virtual void Start() {
+    }
+    public virtual void Update() {
+        timer += UnityEngine.Time.deltaTime;
+        // One step, with a click, every 0.15 s. Reaching step 14 takes about 14 × 0.15 = 2.1 s.
+        if (!(timer < 0.15f)) {
+            audi.PlayOneShot(SE);
+            i++;
+            timer = 0;
+        }
+        int step = i;
+        // Steps 4 and 5 show the same text, holding it one extra tick.
+        if (step == 1) messa.text = "When"; else if (step == 2) messa.text = "When "; else if (step == 3) messa.text = "When the"; else if (step == 4) messa.text = "When the notice"; else if (step == 5) messa.text = "When the notice"; else if (step == 6) messa.text = "I "; else if (step == 7) messa.text = "I was"; else if (step == 8) messa.text = "I was "; else if (step == 9) messa.text = "I was in"; else if (step == 10) messa.text = "I was in a"; else if (step == 11) messa.text = "I was in a "; else if (step == 12) messa.text = "I was in a strange"; else if (step == 13) messa.text = "I was in a strange "; else if (step == 14) {
+            messa.text = "I was in a strange room";
+            // Zeroing timer on every frame here keeps i at 14, so the full sentence stays up until
+            // the scene changes.
+            timer = 0;
+            Invoke("gamestart", 1.5f);
+        }
+    }
+    public virtual void gamestart() {
+        // Stores 30 under "flag" plus 30. title treats any nonzero value as a saved game.
+        UnityEngine.PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("flag", (object)30), 30);
+        UnityEngine.Application.LoadLevel("Heya");
+    }
+    public virtual void Main() {
+    }
+}
