@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class enemyattack : MonoBehaviour {
-    public float damage;
+    public int damage;
     public SphereCollider attackCol;
     public enemyattack() {}
 
