@@ -83,9 +83,7 @@ public class animationPlay : MonoBehaviour
         {
             ani.Stop(animation_name);
             GetComponent<UnityEngine.AudioSource>().Stop();
-            UnityEngine.MonoBehaviour.Instantiate<UnityEngine.GameObject>(tane);
-            // Moves the tane reference, not the clone just made.
-            tane.transform.position = transform.position;
+            UnityEngine.MonoBehaviour.Instantiate(tane, transform.position, transform.rotation);
             on = false;
             UnityEngine.GameObject.Destroy(this);
         }
