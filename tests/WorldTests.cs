@@ -176,7 +176,9 @@ public class WorldTests : GameTest {
 		Assert.Single(UnityEngine.Object.FindObjectsOfType<FlagManager>());
 		Assert.True(FlagManager.Instance == flags && flags.flags[0]);
 		flags.ResetFlags();
-		Assert.False(flags.flags[0]);
+		var sinking = Add<SampleMoveObject>("sinking");
+		Step();
+		Assert.Equal(-0.05f, sinking.transform.position.y);
 		var saver = Add<Flag_manager>("saver");
 		saver.flagsuu = 2;
 		PlayerPrefs.SetInt("flag1", 1);

@@ -16,7 +16,6 @@ namespace UnityEngine {
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) {
@@ -180,9 +179,6 @@ namespace UnityEngine {
 			go.SendMessage(methodName, value, options);
 		}
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			go.SendMessageUpwards(methodName, value, options);
-		}
 	}
 
 	public class Transform : Component {
