@@ -34,8 +34,8 @@ namespace UnityEngine {
 		}
 
 		public static T Instantiate<T>(T original) where T : Object {
-			GameObject src = (GameObject)(Object)original;
-			return (T)(Object)GameObject.Clone(src, src.transform.position, src.transform.rotation);
+			Transform from = ((GameObject)(Object)original).transform;
+			return Instantiate(original, from.position, from.rotation);
 		}
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
 			return (T)(Object)GameObject.Clone((GameObject)(Object)original, position, rotation);
@@ -48,7 +48,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") {}
 		public GameObject(string name) {
 			this.name = name;
 			transform = new Transform();
