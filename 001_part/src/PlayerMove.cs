@@ -113,6 +113,10 @@ public class PlayerMove : MonoBehaviour {
 			stop = true;
 			Controller.SetTrigger("dead");
 			audi.PlayOneShot (SE5);
+			// Scheduled once, at the moment of death.
+			Invoke ("DeadSE", 2);
+
+			Invoke ("Dead",5);
 		}
 		if (dead) {
 			// The clamp runs before the add, so alpha may slightly exceed 0.3. It rises 0.1 per
@@ -121,11 +125,6 @@ public class PlayerMove : MonoBehaviour {
 			n = n + 0.1f * Time.deltaTime;
 			Deadpanel.color = new Color (Deadpanel.color.r, Deadpanel.color.g, Deadpanel.color.b ,n);
 			Debug.Log (n);
-			// These are rescheduled every frame while dead. The d flag keeps the death sound to
-			// one play.
-			Invoke ("DeadSE", 2);
-
-			Invoke ("Dead",5);
 		}
 
 

@@ -39,7 +39,7 @@ public class endmessage : MonoBehaviour {
 			}
 		}
 		// Each repeated case holds the same text for one more tick. Case 14 runs every frame until
-		// gameendmessage resets i, so Invoke gets queued many times during those 0.7 s.
+		// gameendmessage resets i; gameendmessage is queued only once during those 0.7 s.
 		switch (i) {
             case 1:messa.text = "";break;
             case 2:messa.text = "You";break;
@@ -56,7 +56,7 @@ public class endmessage : MonoBehaviour {
             case 13:messa.text = "You could go out to the ground safely.";break;
             case 14:messa.text = "You could go out to the ground safely.";
                 timer = 0;
-                Invoke("gameendmessage",0.7f);break;
+                if (!IsInvoking("gameendmessage")) Invoke("gameendmessage",0.7f);break;
         }
     }
     /// <summary>

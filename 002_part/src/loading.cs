@@ -15,14 +15,13 @@ public class loading : MonoBehaviour {
     
     // Update is called once per frame
     public void Update () {
-        // The alpha is clamped to the range 0 to 25. Since Color alpha only has meaning up to 1,
-        // the fade-in can keep adding far past full opacity.
-        te.color = new Color(te.color.r,te.color.g,te.color.b,Mathf.Clamp(te.color.a,0,25));
-        load.color = new Color(load.color.r,load.color.g,load.color.b,Mathf.Clamp(load.color.a,0,25));
+        // The alpha is clamped to the range 0 to 1, so the fade-out starts from full opacity.
+        te.color = new Color(te.color.r,te.color.g,te.color.b,Mathf.Clamp(te.color.a,0,1));
+        load.color = new Color(load.color.r,load.color.g,load.color.b,Mathf.Clamp(load.color.a,0,1));
 
         if (loadgamen == true ){
-            // Fading in adds 2.5 per second and fading out takes away 1 per second. From an alpha
-            // of 2.5, the fade-out would take 2.5 s.
+            // Fading in adds 2.5 per second and fading out takes away 1 per second. From full
+            // opacity, the fade-out takes 1 s.
             te.color = new Color(te.color.r,te.color.g,te.color.b,te.color.a+2.5f * Time.deltaTime);
             load.color = new Color(load.color.r,load.color.g,load.color.b,load.color.a+2.5f* Time.deltaTime);
             load.enabled = true;

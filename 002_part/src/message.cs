@@ -15,11 +15,11 @@ public class message : MonoBehaviour {
     
     }
     /// <summary>
-    /// Each call schedules a clear in 1.5 s. A clear left over from an earlier message can wipe a
-    /// newer one early.
+    /// Each call schedules a clear in 1.5 s, dropping the clear left over from an earlier message.
     /// </summary>
     public void Message (string message) {
         te.text = message;
+        CancelInvoke("MessageToziru");
         Invoke("MessageToziru",1.5f);
     }
     public void MessageToziru () {

@@ -53,6 +53,7 @@ public class monstar_test : UnityEngine.MonoBehaviour {
             // frame that starts none. With attackhind 3, that is one draw in three.
             if (!(dis > kyori)) {
                 Speed = 0;
+                controller.SetFloat("speed", Speed);
                 if (i == 0 && !stop && !dead) {
                     attacktimer = 0;
                     controller.SetTrigger("attack");
@@ -74,7 +75,7 @@ public class monstar_test : UnityEngine.MonoBehaviour {
         // damage. Dead() destroys the object two seconds later.
         if (0 >= life && !dead) {
             controller.SetTrigger("dead");
-            audi.PlayOneShot(SE1);
+            audi.PlayOneShot(SE2);
             stop = true;
             Invoke("Dead", (float)2);
             dead = true;

@@ -22,9 +22,9 @@ public class titlemessage : UnityEngine.MonoBehaviour {
         if (step == 1) messa.text = "When"; else if (step == 2) messa.text = "When "; else if (step == 3) messa.text = "When the"; else if (step == 4) messa.text = "When the notice"; else if (step == 5) messa.text = "When the notice"; else if (step == 6) messa.text = "I "; else if (step == 7) messa.text = "I was"; else if (step == 8) messa.text = "I was "; else if (step == 9) messa.text = "I was in"; else if (step == 10) messa.text = "I was in a"; else if (step == 11) messa.text = "I was in a "; else if (step == 12) messa.text = "I was in a strange"; else if (step == 13) messa.text = "I was in a strange "; else if (step == 14) {
             messa.text = "I was in a strange room";
             // Zeroing timer on every frame here keeps i at 14, so the full sentence stays up until
-            // the scene changes.
+            // the scene changes. gamestart is queued only once.
             timer = 0;
-            Invoke("gamestart", 1.5f);
+            if (!IsInvoking("gamestart")) Invoke("gamestart", 1.5f);
         }
     }
     public virtual void gamestart() {

@@ -199,6 +199,9 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time) {
 			EngineHost.invokes.Add((this, methodName, Time.time + time));
 		}
+		public bool IsInvoking(string methodName) {
+			return EngineHost.invokes.Exists(p => p.target == this && p.method == methodName);
+		}
 		public void CancelInvoke(string methodName) {
 			EngineHost.invokes.RemoveAll(p => p.target == this && p.method == methodName);
 		}
