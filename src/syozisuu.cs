@@ -10,7 +10,7 @@ public class syozisuu : UnityEngine.MonoBehaviour {
     }
     public virtual void Update() {
         // The text is rebuilt every frame. item_number must index script.Syozisuu.
-        e.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)script.Syozisuu[item_number]);
+        e.text = "" + script.Syozisuu[item_number];
     }
     public virtual void Main() {
     }

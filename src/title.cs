@@ -9,7 +9,7 @@ public class title : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         // The key is "flag" plus 30. titlemessage sets it when the intro ends, so loading is
         // offered only after a game has started.
-        if (UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("flag", (object)30)) != 0) loadgame.SetActive(true);
+        if (UnityEngine.PlayerPrefs.GetInt("flag" + 30) != 0) loadgame.SetActive(true);
     }
     public virtual void Update() {
         bool yes = true;

@@ -29,7 +29,7 @@ public class titlemessage : UnityEngine.MonoBehaviour {
     }
     public virtual void gamestart() {
         // Stores 30 under "flag" plus 30. title treats any nonzero value as a saved game.
-        UnityEngine.PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("flag", (object)30), 30);
+        UnityEngine.PlayerPrefs.SetInt("flag" + 30, 30);
         UnityEngine.Application.LoadLevel("Heya");
     }
     public virtual void Main() {
