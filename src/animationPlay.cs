@@ -38,7 +38,6 @@ public class animationPlay : MonoBehaviour
 
     public virtual void Start()
     {
-        bool f = true;
         ani = (UnityEngine.Animation)GetComponent(typeof(UnityEngine.Animation));
         // A flag already set at load means the sequence played in an earlier session: jump to the
         // final pose at x, y, z and skip replaying.
@@ -47,10 +46,10 @@ public class animationPlay : MonoBehaviour
             stop2 = true;
             transform.position = new Vector3(x, y, z);
         }
-        if (script_destroy == f && PlayerPrefs.GetInt(("flag" + flag_number)) != 0)
+        if (script_destroy && PlayerPrefs.GetInt(("flag" + flag_number)) != 0)
             UnityEngine.GameObject.Destroy(this.gameObject);
         // Starting at the clip's end shows its last frame.
-        if (loop == f)
+        if (loop)
         {
             ani[animation_name].time = ani[animation_name].length;
             ani.Play(animation_name);
@@ -59,12 +58,11 @@ public class animationPlay : MonoBehaviour
 
     public virtual void Update()
     {
-        bool f = true;
         // Runs each frame while the flag is set; stop guards PLAY so the sound starts only once.
         if (PlayerPrefs.GetInt(("flag" + flag_number)) != 0 && !stop2)
         {
             ani[animation_name].speed = ani_speed;
-            if (loop == f)
+            if (loop)
             {
                 ani[animation_name].time = ani[animation_name].length;
                 loop = false;

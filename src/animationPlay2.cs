@@ -31,14 +31,13 @@ public class animationPlay2 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool f = true;
-        if (saisei == f)
+        if (saisei)
         {
             ani[animation_name].speed = ani_speed;
             ani.Play(animation_name);
             timer -= UnityEngine.Time.deltaTime;
             // on makes the sound start only in the first frame of a run.
-            if (on == f)
+            if (on)
             {
                 PLAY();
                 on = false;

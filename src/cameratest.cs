@@ -11,10 +11,10 @@ public class cameratest : UnityEngine.MonoBehaviour {
     /// Enables only the camera component; its GameObject and other components stay as they are.
     /// </summary>
     public virtual void On() {
-        ((UnityEngine.Behaviour)cam).enabled = true;
+        cam.enabled = true;
     }
     public virtual void Off() {
-        ((UnityEngine.Behaviour)cam).enabled = false;
+        cam.enabled = false;
     }
     public virtual void Main() {
     }

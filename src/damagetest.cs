@@ -12,9 +12,9 @@ public class damagetest : UnityEngine.MonoBehaviour {
     /// so it outlives the destroyed one.
     /// </summary>
     public virtual void OnTriggerEnter(UnityEngine.Collider col) {
-        if (((UnityEngine.Component)col).tag == "attack") {
-            UnityEngine.Object.Instantiate((UnityEngine.Object)destroy_effect, ((UnityEngine.Component)this).transform.position, ((UnityEngine.Component)this).transform.rotation);
-            UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+        if (col.tag == "attack") {
+            Instantiate(destroy_effect, transform.position, transform.rotation);
+            Destroy(gameObject);
         }
     }
     public virtual void Main() {

@@ -8,7 +8,7 @@ public class destroy : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         // Counts scaled time, so a timeScale of 0 halts the one-second countdown.
         timer += UnityEngine.Time.deltaTime;
-        if (!(timer < 1)) UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+        if (!(timer < 1)) Destroy(gameObject);
     }
     public virtual void Main() {
     }

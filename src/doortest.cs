@@ -27,7 +27,6 @@ public class doortest : UnityEngine.MonoBehaviour {
     /// animate and only check the player's count for item_number.
     /// </summary>
     public virtual void action() {
-        bool yes = true;
         player = UnityEngine.GameObject.Find("Mr.Max_kun");
         loadpanel = UnityEngine.GameObject.Find("loadPanel");
         if (!key) {
@@ -35,27 +34,27 @@ public class doortest : UnityEngine.MonoBehaviour {
                 anime.Play();
                 Sound.PlayOneShot(SE1);
                 stop = true;
-                ((UnityEngine.Component)this).gameObject.tag = "Untagged";
-                if (load == yes) {
+                gameObject.tag = "Untagged";
+                if (load) {
                     // SceneLoad runs one second later, so the sound and load panel come first.
-                    Invoke("SceneLoad", (float)1);
+                    Invoke("SceneLoad", 1);
                     loadpanel.SendMessage("loadon");
                 }
             }
         } else {
             // item_number must index Syozisuu. Any positive count opens the door, and the item is
             // not used up here.
-            item_list = (Item_List)(object)UnityEngine.GameObject.Find("Mr.Max_kun").GetComponent(typeof(Item_List));
+            item_list = (Item_List)UnityEngine.GameObject.Find("Mr.Max_kun").GetComponent(typeof(Item_List));
             Messagepanel = UnityEngine.GameObject.Find("messagePanel");
             if (item_list.Syozisuu[item_number] > 0) {
-                Messagepanel.SendMessage("Message", (object)message1);
-                if (load == yes) {
-                    Invoke("SceneLoad", (float)1);
+                Messagepanel.SendMessage("Message", message1);
+                if (load) {
+                    Invoke("SceneLoad", 1);
                     Sound.PlayOneShot(SE1);
                     loadpanel.SendMessage("loadon");
                 }
             } else {
-                Messagepanel.SendMessage("Message", (object)message2);
+                Messagepanel.SendMessage("Message", message2);
                 Sound.PlayOneShot(SE2);
             }
         }
@@ -63,7 +62,7 @@ public class doortest : UnityEngine.MonoBehaviour {
     public virtual void SceneLoad() {
         // player is set in action, so SceneLoad depends on action having run. The spawn point name
         // goes out before the scene changes.
-        player.SendMessage("SceneIdouPosition", (object)posi_name);
+        player.SendMessage("SceneIdouPosition", posi_name);
         UnityEngine.Application.LoadLevel(sceneName);
     }
     public virtual void Main() {

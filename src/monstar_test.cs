@@ -30,25 +30,24 @@ public class monstar_test : UnityEngine.MonoBehaviour {
     public virtual void Awake() {
         // Integer Range(0, 2) returns 0 or 1, so half of the monsters remove themselves on spawn.
         int roll = UnityEngine.Random.Range(0, 2);
-        if (roll == 0) UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+        if (roll == 0) Destroy(gameObject);
     }
     public virtual void Start() {
         // Speed is the current speed. speed is the chase speed it returns to when chasing resumes.
         Speed = speed;
     }
     public virtual void Update() {
-        bool yes = true;
         // The player reference stays set after Player_off, and only player_on gates this.
-        if (player_on == yes && (UnityEngine.Object)player != (UnityEngine.Object)null) {
+        if (player_on && player != null) {
             float targetX = player.transform.position.x;
-            float ownY = ((UnityEngine.Component)this).transform.position.y;
+            float ownY = transform.position.y;
             float targetZ = player.transform.position.z;
             attacktimer += UnityEngine.Time.deltaTime;
-            dis = UnityEngine.Vector3.Distance(player.transform.position, ((UnityEngine.Component)this).transform.position);
+            dis = UnityEngine.Vector3.Distance(player.transform.position, transform.position);
             // The attack collider is on only while attacktimer is in [attack_hazimari,
             // attack_owari]. Before the window it is left as it was. For example, 0.3 and 0.6 arm
             // it 0.3 s after the trigger, for 0.3 s.
-            if (!(attack_hazimari > attacktimer)) if (!(attacktimer > attack_owari)) ((UnityEngine.Collider)Enemyattack).enabled = true; else ((UnityEngine.Collider)Enemyattack).enabled = false;
+            if (!(attack_hazimari > attacktimer)) if (!(attacktimer > attack_owari)) Enemyattack.enabled = true; else Enemyattack.enabled = false;
             // Within kyori the monster halts. An attack needs i == 0, and i is redrawn on every
             // frame that starts none. With attackhind 3, that is one draw in three.
             if (!(dis > kyori)) {
@@ -65,10 +64,10 @@ public class monstar_test : UnityEngine.MonoBehaviour {
                 } else i = UnityEngine.Random.Range(0, attackhind);
             } else if (!stop && !dead) {
                 Speed = speed;
-                dir = player.transform.position - ((UnityEngine.Component)this).transform.position;
-                ((UnityEngine.Component)this).transform.position = ((UnityEngine.Component)this).transform.position + dir.normalized * Speed * UnityEngine.Time.deltaTime;
+                dir = player.transform.position - transform.position;
+                transform.position = transform.position + dir.normalized * Speed * UnityEngine.Time.deltaTime;
                 controller.SetFloat("speed", Speed);
-                ((UnityEngine.Component)this).transform.rotation = UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, UnityEngine.Quaternion.LookRotation(new UnityEngine.Vector3(targetX, ownY, targetZ) - ((UnityEngine.Component)this).transform.position), (float)1);
+                transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, UnityEngine.Quaternion.LookRotation(new UnityEngine.Vector3(targetX, ownY, targetZ) - transform.position), 1);
             }
         }
         // This runs even without a player. dead makes it run once and blocks movement, attacks and
@@ -77,10 +76,10 @@ public class monstar_test : UnityEngine.MonoBehaviour {
             controller.SetTrigger("dead");
             audi.PlayOneShot(SE2);
             stop = true;
-            Invoke("Dead", (float)2);
+            Invoke("Dead", 2);
             dead = true;
             i = 10;
-            ((UnityEngine.Collider)Enemyattack).enabled = false;
+            Enemyattack.enabled = false;
         }
     }
     public virtual void Player_on(UnityEngine.GameObject col) {
@@ -99,16 +98,16 @@ public class monstar_test : UnityEngine.MonoBehaviour {
         // attack. life may go below 0; the next Update catches any value of 0 or less.
         if (!dead) {
             life -= dmg;
-            Invoke("a", (float)1);
+            Invoke("a", 1);
             stop = true;
             controller.SetTrigger("damage");
-            UnityEngine.Object.Instantiate((UnityEngine.Object)blood, ((UnityEngine.Component)this).transform.position, ((UnityEngine.Component)this).transform.rotation);
-            ((UnityEngine.Collider)Enemyattack).enabled = false;
+            Instantiate(blood, transform.position, transform.rotation);
+            Enemyattack.enabled = false;
         }
     }
     public virtual void Dead() {
-        UnityEngine.Object.Instantiate((UnityEngine.Object)destroy_effect, ((UnityEngine.Component)this).transform.position, ((UnityEngine.Component)this).transform.rotation);
-        UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+        Instantiate(destroy_effect, transform.position, transform.rotation);
+        Destroy(gameObject);
     }
     public virtual void Main() {
     }

@@ -7,9 +7,8 @@ public class time : UnityEngine.MonoBehaviour {
     public virtual void Start() {
     }
     public virtual void Update() {
-        bool yes = true;
         // Game time runs only while the menu canvas is enabled and stop is false.
-        if (!((UnityEngine.Behaviour)this.menu).enabled || stop == yes) UnityEngine.Time.timeScale = (float)0; else UnityEngine.Time.timeScale = (float)1;
+        if (!menu.enabled || stop) UnityEngine.Time.timeScale = 0; else UnityEngine.Time.timeScale = 1;
     }
     public virtual void Main() {
     }

@@ -12,18 +12,17 @@ public class title : UnityEngine.MonoBehaviour {
         if (UnityEngine.PlayerPrefs.GetInt("flag" + 30) != 0) loadgame.SetActive(true);
     }
     public virtual void Update() {
-        bool yes = true;
         // Alpha rises by one per second. A full fade takes longer than the 0.8 s before the scene
         // loads.
-        if (((UnityEngine.Behaviour)panel).enabled == yes) {
-            float alpha = ((UnityEngine.UI.Graphic)panel).color.a + UnityEngine.Time.deltaTime;
-            UnityEngine.Color color = ((UnityEngine.UI.Graphic)panel).color;
+        if (panel.enabled) {
+            float alpha = panel.color.a + UnityEngine.Time.deltaTime;
+            UnityEngine.Color color = panel.color;
             color.a = alpha;
-            ((UnityEngine.UI.Graphic)panel).color = color;
+            panel.color = color;
         }
     }
     public virtual void NewGameClick() {
-        ((UnityEngine.Behaviour)panel).enabled = true;
+        panel.enabled = true;
         audi.PlayOneShot(SE);
         Invoke("NewGame", 0.8f);
     }
@@ -33,7 +32,7 @@ public class title : UnityEngine.MonoBehaviour {
         UnityEngine.Application.LoadLevel("Newgame");
     }
     public virtual void LoadGameClick() {
-        ((UnityEngine.Behaviour)panel).enabled = true;
+        panel.enabled = true;
         audi.PlayOneShot(SE);
         Invoke("LoadGame", 0.8f);
     }

@@ -17,9 +17,8 @@ public class titlemessage : UnityEngine.MonoBehaviour {
             i++;
             timer = 0;
         }
-        int step = i;
         // Steps 4 and 5 show the same text, holding it one extra tick.
-        if (step == 1) messa.text = "When"; else if (step == 2) messa.text = "When "; else if (step == 3) messa.text = "When the"; else if (step == 4) messa.text = "When the notice"; else if (step == 5) messa.text = "When the notice"; else if (step == 6) messa.text = "I "; else if (step == 7) messa.text = "I was"; else if (step == 8) messa.text = "I was "; else if (step == 9) messa.text = "I was in"; else if (step == 10) messa.text = "I was in a"; else if (step == 11) messa.text = "I was in a "; else if (step == 12) messa.text = "I was in a strange"; else if (step == 13) messa.text = "I was in a strange "; else if (step == 14) {
+        if (i == 1) messa.text = "When"; else if (i == 2) messa.text = "When "; else if (i == 3) messa.text = "When the"; else if (i == 4) messa.text = "When the notice"; else if (i == 5) messa.text = "When the notice"; else if (i == 6) messa.text = "I "; else if (i == 7) messa.text = "I was"; else if (i == 8) messa.text = "I was "; else if (i == 9) messa.text = "I was in"; else if (i == 10) messa.text = "I was in a"; else if (i == 11) messa.text = "I was in a "; else if (i == 12) messa.text = "I was in a strange"; else if (i == 13) messa.text = "I was in a strange "; else if (i == 14) {
             messa.text = "I was in a strange room";
             // Zeroing timer on every frame here keeps i at 14, so the full sentence stays up until
             // the scene changes. gamestart is queued only once.
