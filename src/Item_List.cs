@@ -21,12 +21,12 @@ public class Item_List : MonoBehaviour {
 
         // The two bools make sure each message is sent only once per change across zero. Index 3
         // must exist.
-        if (Syozisuu[3] <= 0 && tama_ari == true){
+        if (Syozisuu[(int)InventoryItem.HANDGAN_TAMA] <= 0 && tama_ari == true){
             gameObject.SendMessage("Tama_nasi");
             tama_ari = false;
             tama_nasi = true;
         }
-        if (Syozisuu[3] > 0 && tama_nasi == true){
+        if (Syozisuu[(int)InventoryItem.HANDGAN_TAMA] > 0 && tama_nasi == true){
             gameObject.SendMessage("Tama_ari");
             tama_ari = true;
             tama_nasi = false;
@@ -35,11 +35,11 @@ public class Item_List : MonoBehaviour {
 
     public void tamasyozisuu(){
        // The count never goes below 0.
-       if (Syozisuu[3] >0) Syozisuu[3] = Syozisuu[3] - 1;
+       if (Syozisuu[(int)InventoryItem.HANDGAN_TAMA] >0) Syozisuu[(int)InventoryItem.HANDGAN_TAMA] = Syozisuu[(int)InventoryItem.HANDGAN_TAMA] - 1;
     }
     public void kaifuku(){
         // There is no lower bound here, so the count can go negative.
-        Syozisuu[7] = Syozisuu[7] - 1;
+        Syozisuu[(int)InventoryItem.KYUKYUYAKU] = Syozisuu[(int)InventoryItem.KYUKYUYAKU] - 1;
     }
     public void OnApplicationQuit() {
     }

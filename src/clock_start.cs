@@ -28,7 +28,7 @@ public class clock_start : MonoBehaviour {
         Messagepanel = GameObject.Find("messagePanel");
         // This needs item 8. The reward comes one second later, and the object is untagged at once
         // so a repeat action is not possible.
-        if (item_list.Syozisuu[8]>0){
+        if (item_list.Syozisuu[(int)InventoryItem.TOKEINOHARI]>0){
             Messagepanel.SendMessage("Message",message1);
             Invoke("ivent",1);
             gameObject.tag = "Untagged";
@@ -44,7 +44,7 @@ public class clock_start : MonoBehaviour {
     public void ivent (){
         Instantiate (otonotane);
         Messagepanel.SendMessage("Message",message3);
-        item_list.Syozisuu[9]=item_list.Syozisuu[9]+1;
+        item_list.Syozisuu[(int)InventoryItem.KAMIKIRE1]=item_list.Syozisuu[(int)InventoryItem.KAMIKIRE1]+1;
         PlayerPrefs.SetInt("flag"+2,2);//2番
     }
 }

@@ -27,7 +27,7 @@ public class danro : MonoBehaviour {
         Messagepanel = GameObject.Find("messagePanel");
         // This needs item 6. The object is untagged at once so the one-second reward cannot be
         // queued twice.
-        if (item_list.Syozisuu[6]>0){//ナイフが6
+        if (item_list.Syozisuu[(int)InventoryItem.HIKAKIBOU]>0){
             Messagepanel.SendMessage("Message",message1);
             Invoke("ivent",1);
             gameObject.tag = "Untagged";
@@ -42,7 +42,7 @@ public class danro : MonoBehaviour {
     public void ivent (){
         Instantiate (otonotane);
         Messagepanel.SendMessage("Message",message3);
-        item_list.Syozisuu[5]=item_list.Syozisuu[5]+1;
+        item_list.Syozisuu[(int)InventoryItem.KAGI2]=item_list.Syozisuu[(int)InventoryItem.KAGI2]+1;
         PlayerPrefs.SetInt("flag"+3,3);//3番
     }
 }

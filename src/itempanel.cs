@@ -18,10 +18,10 @@ public class itempanel : MonoBehaviour {
     // Update is called once per frame
     public void Update () {
         // Only ammo (3) and index 7 are hidden again when they reach zero.
-        if (Player.Syozisuu[3] <=0) 
-        d[3].SetActive(false);
-        if (Player.Syozisuu[7] <=0) 
-        d[7].SetActive(false); 
+        if (Player.Syozisuu[(int)InventoryItem.HANDGAN_TAMA] <=0) 
+        d[(int)InventoryItem.HANDGAN_TAMA].SetActive(false);
+        if (Player.Syozisuu[(int)InventoryItem.KYUKYUYAKU] <=0) 
+        d[(int)InventoryItem.KYUKYUYAKU].SetActive(false); 
     }
     /// <summary>
     /// d and Syozisuu are indexed together, so Syozisuu has to be at least as long as d.

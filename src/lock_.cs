@@ -37,7 +37,7 @@ public class lock_ : MonoBehaviour {
             PlayerPrefs.SetInt("flag"+flag_number,flag_number);
             Instantiate (otonotane);
             Messagepanel.SendMessage("Message",message);
-            item_list.Syozisuu[4] = item_list.Syozisuu[4]+1;
+            item_list.Syozisuu[(int)InventoryItem.KAGI1] = item_list.Syozisuu[(int)InventoryItem.KAGI1]+1;
             gameObject.SendMessageUpwards("Click");
         }
     }
