@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class NendUnity2 : MonoBehaviour {
 
-	float i;//Nend広告は途中、そして終了時の時にランダムで出す用の変数
+	float adDraw;//Nend広告は途中、そして終了時の時にランダムで出す用の変数
 
 	void Awake()
 	{
@@ -32,7 +32,7 @@ public class NendUnity2 : MonoBehaviour {
 	//クリック時の処理（ここにNendを起動する処理を追加）
 	void Click()
 	{
-		i = Random.Range(1,2);
+		adDraw = Random.Range(1,2);
 		nend();
 	}
 

@@ -45,11 +45,11 @@ public class PlayerMove : MonoBehaviour {
 
 	public GameObject damageEffect;//ダメージ食らったときにでるエフェクト
 
-	float n;
+	float deadAlpha;
 
 	int y;
 
-	bool d;//デッドSE用のフラグ
+	bool deadSEPlayed;//デッドSE用のフラグ
 
 	public float sekankaku = 0.5f;//足音の間隔
 
@@ -121,10 +121,10 @@ public class PlayerMove : MonoBehaviour {
 		if (dead) {
 			// The clamp runs before the add, so alpha may slightly exceed 0.3. It rises 0.1 per
 			// second.
-			n = Mathf.Clamp (n, 0, 0.3f);
-			n = n + 0.1f * Time.deltaTime;
-			Deadpanel.color = new Color (Deadpanel.color.r, Deadpanel.color.g, Deadpanel.color.b ,n);
-			Debug.Log (n);
+			deadAlpha = Mathf.Clamp (deadAlpha, 0, 0.3f);
+			deadAlpha = deadAlpha + 0.1f * Time.deltaTime;
+			Deadpanel.color = new Color (Deadpanel.color.r, Deadpanel.color.g, Deadpanel.color.b ,deadAlpha);
+			Debug.Log (deadAlpha);
 		}
 
 
@@ -318,9 +318,9 @@ public class PlayerMove : MonoBehaviour {
 	}
 
 	void DeadSE(){
-		if (!d) {
+		if (!deadSEPlayed) {
 			audi.PlayOneShot (SE6);
-			d = true;
+			deadSEPlayed = true;
 		}
 	}
 

@@ -7,7 +7,7 @@ public class monstar_test : UnityEngine.MonoBehaviour {
     public UnityEngine.Vector3 dir;
     public float kyori;
     public float speed;
-    private float Speed;
+    private float currentSpeed;
     public UnityEngine.GameObject destroy_effect;
     public UnityEngine.Animator controller;
     public int attackhind;
@@ -18,7 +18,7 @@ public class monstar_test : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject blood;
     public UnityEngine.SphereCollider Enemyattack;
     private bool attack_on;
-    private int i;
+    private int attackDraw;
     public float attack_hazimari;
     public float attack_owari;
     private float attacktimer;
@@ -33,8 +33,9 @@ public class monstar_test : UnityEngine.MonoBehaviour {
         if (roll == 0) Destroy(gameObject);
     }
     public virtual void Start() {
-        // Speed is the current speed. speed is the chase speed it returns to when chasing resumes.
-        Speed = speed;
+        // currentSpeed is the current speed. speed is the chase speed it returns to when chasing
+        // resumes.
+        currentSpeed = speed;
     }
     public virtual void Update() {
         // The player reference stays set after Player_off, and only player_on gates this.
@@ -48,12 +49,12 @@ public class monstar_test : UnityEngine.MonoBehaviour {
             // attack_owari]. Before the window it is left as it was. For example, 0.3 and 0.6 arm
             // it 0.3 s after the trigger, for 0.3 s.
             if (!(attack_hazimari > attacktimer)) if (!(attacktimer > attack_owari)) Enemyattack.enabled = true; else Enemyattack.enabled = false;
-            // Within kyori the monster halts. An attack needs i == 0, and i is redrawn on every
-            // frame that starts none. With attackhind 3, that is one draw in three.
+            // Within kyori the monster halts. An attack needs attackDraw == 0, and attackDraw is
+            // redrawn on every frame that starts none. With attackhind 3, that is one draw in three.
             if (!(dis > kyori)) {
-                Speed = 0;
-                controller.SetFloat("speed", Speed);
-                if (i == 0 && !stop && !dead) {
+                currentSpeed = 0;
+                controller.SetFloat("speed", currentSpeed);
+                if (attackDraw == 0 && !stop && !dead) {
                     attacktimer = 0;
                     controller.SetTrigger("attack");
                     audi.PlayOneShot(SE1);
@@ -61,12 +62,12 @@ public class monstar_test : UnityEngine.MonoBehaviour {
                     // later.
                     Invoke("a", stoptime);
                     stop = true;
-                } else i = UnityEngine.Random.Range(0, attackhind);
+                } else attackDraw = UnityEngine.Random.Range(0, attackhind);
             } else if (!stop && !dead) {
-                Speed = speed;
+                currentSpeed = speed;
                 dir = player.transform.position - transform.position;
-                transform.position = transform.position + dir.normalized * Speed * UnityEngine.Time.deltaTime;
-                controller.SetFloat("speed", Speed);
+                transform.position = transform.position + dir.normalized * currentSpeed * UnityEngine.Time.deltaTime;
+                controller.SetFloat("speed", currentSpeed);
                 transform.rotation = UnityEngine.Quaternion.Slerp(transform.rotation, UnityEngine.Quaternion.LookRotation(new UnityEngine.Vector3(targetX, ownY, targetZ) - transform.position), 1);
             }
         }
@@ -78,7 +79,7 @@ public class monstar_test : UnityEngine.MonoBehaviour {
             stop = true;
             Invoke("Dead", 2);
             dead = true;
-            i = 10;
+            attackDraw = 10;
             Enemyattack.enabled = false;
         }
     }
