@@ -6,7 +6,7 @@ using Xunit;
 
 public class InteractionTests : GameTest {
 	[Fact]
-	public void J8_InventoryShowsHeldItemsAndEquips() {
+	public void InventoryShowsHeldItemsAndEquips() {
 		PlayerPrefs.SetInt("syozisuu7", 1);
 		var p = Player();
 		var items = p.GetComponent<Item_List>();
@@ -50,7 +50,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J9_SearchAreaShowsTheButtonAndActionReachesTheObject() {
+	public void SearchAreaShowsTheButtonAndActionReachesTheObject() {
 		var p = Player();
 		var area = GameObject.Find("action_seartharea").GetComponent<c>();
 		var box = Searchable();
@@ -70,7 +70,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J10_PickingUpAnItemCountsItAndSaysSo() {
+	public void PickingUpAnItemCountsItAndSaysSo() {
 		var p = Player();
 		var ammo = Add<item>("ammo");
 		ammo.tag = "action";
@@ -116,7 +116,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J11_DoorOpensOnceAndLeadsToTheNextRoom() {
+	public void DoorOpensOnceAndLeadsToTheNextRoom() {
 		var p = Player();
 		var door = Door(false);
 		door.action();
@@ -134,7 +134,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J11_KeyedDoorOpensOnlyWithItsItem() {
+	public void KeyedDoorOpensOnlyWithItsItem() {
 		var p = Player();
 		var door = Door(true);
 		door.action();
@@ -151,7 +151,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J11_StairsLoadAtOnceForThePlayerOnly() {
+	public void StairsLoadAtOnceForThePlayerOnly() {
 		var p = Player();
 		Door(false);
 		var stairs = Add<kaidan>("stairs");
@@ -170,7 +170,7 @@ public class InteractionTests : GameTest {
 	[Theory]
 	[InlineData(typeof(clock_start), 8, 9, 2)]
 	[InlineData(typeof(danro), 6, 5, 3)]
-	public void J12_ClockAndFireplaceNeedTheirItem(Type type, int needed, int given, int flag) {
+	public void ClockAndFireplaceNeedTheirItem(Type type, int needed, int given, int flag) {
 		var items = Player().GetComponent<Item_List>();
 		var thing = new GameObject("thing") { tag = "action" };
 		dynamic s = thing.AddComponent(type);
@@ -204,7 +204,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J13_ColourPanelsOpenTheWall() {
+	public void ColourPanelsOpenTheWall() {
 		var p = Player();
 		var stick = GameObject.Find("MobileSingleStickControl").GetComponent<Canvas>();
 		var start = Add<pazul_start>("pazul_start");
@@ -257,7 +257,7 @@ public class InteractionTests : GameTest {
 	}
 
 	[Fact]
-	public void J14_FourDialsOpenTheLockBox() {
+	public void FourDialsOpenTheLockBox() {
 		var p = Player();
 		var box = Add<lock_box>("lock_box");
 		box.tag = "action";

@@ -5,7 +5,7 @@ using Xunit;
 
 public class PlayerTests : GameTest {
 	[Fact]
-	public void J4_StickWalksAlongTheCameraWithFootsteps() {
+	public void StickWalksAlongTheCameraWithFootsteps() {
 		var p = Player();
 		p.cam_trans.rotation = Quaternion.Euler(0, 90, 0);
 		float y = p.transform.position.y;
@@ -30,7 +30,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J4_NothingMovesWhileStopped() {
+	public void NothingMovesWhileStopped() {
 		var p = Player();
 		p.SendMessage("NAIFU");
 		p.stop = true;
@@ -41,7 +41,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J5_KnifeOpensItsHitBoxAfterTheRelease() {
+	public void KnifeOpensItsHitBoxAfterTheRelease() {
 		var p = Player();
 		p.SendMessage("NAIFU");
 		CrossPlatformInputManager.SetButtonDown("fire2");
@@ -60,7 +60,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J5_GunFiresARoundThenClicksEmpty() {
+	public void GunFiresARoundThenClicksEmpty() {
 		var p = Player();
 		var items = p.GetComponent<Item_List>();
 		items.Syozisuu[3] = 1;
@@ -85,7 +85,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J6_EnemyHitHurtsAndStunsAndMedicineHeals() {
+	public void EnemyHitHurtsAndStunsAndMedicineHeals() {
 		var p = Player();
 		var items = p.GetComponent<Item_List>();
 		items.Syozisuu[7] = 1;
@@ -110,7 +110,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J6_PlayerDiesAtMaxLifeAndTheTitleLoads() {
+	public void PlayerDiesAtMaxLifeAndTheTitleLoads() {
 		var p = Player();
 		p.SendMessage("Damage", 10);
 		Step();
@@ -130,7 +130,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J6_BloodSplattersFadeOverTheScreenAndGo() {
+	public void BloodSplattersFadeOverTheScreenAndGo() {
 		Splatter<Blood_Splatter>();
 		Splatter<BloodSplatter>();
 	}
@@ -152,7 +152,7 @@ public class PlayerTests : GameTest {
 	[Theory]
 	[InlineData(1, true)]
 	[InlineData(0, false)]
-	public void J7_SecondControllerPicksAWeaponAndAttacks(int seed, bool knife) {
+	public void SecondControllerPicksAWeaponAndAttacks(int seed, bool knife) {
 		Random.InitState(seed);
 		var p = Add<PlayerMove2>("p2");
 		p.Controller = On<Animator>(p);
@@ -200,7 +200,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J17_HalfTheMonstersLeaveOnAwake() {
+	public void HalfTheMonstersLeaveOnAwake() {
 		Random.InitState(1);
 		var gone = Add<monstar_test>("monster");
 		Assert.True(Monster(1));
@@ -209,7 +209,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J17_MonsterChasesAttacksAndDies() {
+	public void MonsterChasesAttacksAndDies() {
 		var m = Monster(2);
 		m.speed = 1;
 		m.kyori = 1;
@@ -258,7 +258,7 @@ public class PlayerTests : GameTest {
 	}
 
 	[Fact]
-	public void J17_WeaponsHurtOnlyEnemies() {
+	public void WeaponsHurtOnlyEnemies() {
 		var m = Monster(10);
 		var knife = Add<naifu_attack>("knife");
 		knife.damage = 2;

@@ -4,7 +4,7 @@ using Xunit;
 
 public class StartTests : GameTest {
 	[Fact]
-	public void J1_NewGameFadesOutClearsThePrefsAndLoadsTheOpening() {
+	public void NewGameFadesOutClearsThePrefsAndLoadsTheOpening() {
 		Load("title");
 		Step();
 		var t = Object.FindObjectOfType<title>();
@@ -21,7 +21,7 @@ public class StartTests : GameTest {
 	}
 
 	[Fact]
-	public void J1_LoadGameIsOfferedOnceAGameBeganAndKeepsThePrefs() {
+	public void LoadGameIsOfferedOnceAGameBeganAndKeepsThePrefs() {
 		PlayerPrefs.SetInt("flag30", 30);
 		Load("title");
 		Step();
@@ -34,7 +34,7 @@ public class StartTests : GameTest {
 	}
 
 	[Fact]
-	public void J1_NendStaysOnlyOnTheTitle() {
+	public void NendStaysOnlyOnTheTitle() {
 		var away = Add<nend>();
 		Step();
 		Load("title");
@@ -45,7 +45,7 @@ public class StartTests : GameTest {
 	}
 
 	[Fact]
-	public void J2_OpeningTextTypesOutThenStartsTheGame() {
+	public void OpeningTextTypesOutThenStartsTheGame() {
 		Load("Newgame");
 		var m = Object.FindObjectOfType<titlemessage>();
 		Run(0.16f);
@@ -60,7 +60,7 @@ public class StartTests : GameTest {
 	}
 
 	[Fact]
-	public void J3_RoomAddsThePlayerOnceAndStandsItOnStart() {
+	public void RoomAddsThePlayerOnceAndStandsItOnStart() {
 		Load("Heya");
 		var button = GameObject.Find("actionbutton").GetComponent<Button>();
 		var player = GameObject.Find("Mr.Max_kun");
@@ -77,7 +77,7 @@ public class StartTests : GameTest {
 	}
 
 	[Fact]
-	public void J3_LoadingPanelFadesInAndOut() {
+	public void LoadingPanelFadesInAndOut() {
 		var p = Player();
 		var panel = GameObject.Find("loadPanel").GetComponent<loading>();
 		panel.loadoff();
@@ -92,7 +92,7 @@ public class StartTests : GameTest {
 	}
 
 	[Fact]
-	public void J3_KeptObjectsFollowThePlayerToTheNamedSpotUntilTheTitle() {
+	public void KeptObjectsFollowThePlayerToTheNamedSpotUntilTheTitle() {
 		var p = Player();
 		EngineHost.RegisterScene("Room2", () => new GameObject("door2").transform.position = new Vector3(5, 0, 7));
 		p.SendMessage("SceneIdouPosition", "door2");

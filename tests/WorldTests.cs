@@ -7,7 +7,7 @@ using Xunit;
 
 public class WorldTests : GameTest {
 	[Fact]
-	public void J15_GameTimeStandsStillWhileTheMenuIsClosedOrStopped() {
+	public void GameTimeStandsStillWhileTheMenuIsClosedOrStopped() {
 		var clock = Player().GetComponent<time>();
 		GameObject.Find("messagePanel").SendMessage("Message", "Hello.");
 		clock.menu.enabled = false;
@@ -28,7 +28,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J16_GoalShowsTheEndingThenTheTitle() {
+	public void GoalShowsTheEndingThenTheTitle() {
 		var end = Add<endmessage>("messagePanel2");
 		end.messa = On<Text>(end);
 		end.endpanel = Add<Image>("endpanel");
@@ -51,7 +51,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J18_SearchCameraFollowsThePlayerAndCamerasLetterbox() {
+	public void SearchCameraFollowsThePlayerAndCamerasLetterbox() {
 		var p = Player();
 		var search = Add<SearchCamera>("search");
 		search.searchTag = "Player";
@@ -81,7 +81,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J19_TriggerFlagsAndTheBookshelf() {
+	public void TriggerFlagsAndTheBookshelf() {
 		var trigger = Add<ontrigger_flag>("trigger");
 		trigger.flag_number = 5;
 		var shelf = Add<hondana>("shelf");
@@ -116,7 +116,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J19_AnimationPlaysOnceItsFlagIsSetThenLeavesItsSeed() {
+	public void AnimationPlaysOnceItsFlagIsSetThenLeavesItsSeed() {
 		var fence = Fence(7, false);
 		var ani = fence.GetComponent<Animation>();
 		var sound = fence.GetComponent<AudioSource>();
@@ -139,7 +139,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J19_AnimationPlay2RunsForthThenBack() {
+	public void AnimationPlay2RunsForthThenBack() {
 		var gate = Add<animationPlay2>("gate");
 		gate.animation_name = "open";
 		var ani = On<Animation>(gate);
@@ -164,7 +164,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J19_FlagManagerKeepsOneInstanceAndItsFlags() {
+	public void FlagManagerKeepsOneInstanceAndItsFlags() {
 		var flags = FlagManager.Instance;
 		flags.flags[0] = true;
 		var lift = Add<SampleMoveObject>("lift");
@@ -189,7 +189,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J20_AdLoadsAtStartAndShowsOnClick() {
+	public void AdLoadsAtStartAndShowsOnClick() {
 		var ad = Add<NendUnity2>("ad");
 		ad.SendMessage("Click");
 		Assert.Equal(0, NendAdInterstitial.Instance.shown);
@@ -200,7 +200,7 @@ public class WorldTests : GameTest {
 	}
 
 	[Fact]
-	public void J21_SmallBehaviours() {
+	public void SmallBehaviours() {
 		var spin = Add<Kaitensurudake1>("spin");
 		spin.takasa = 2;
 		spin.size = 3;
